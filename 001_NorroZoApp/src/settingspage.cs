@@ -58,7 +58,7 @@ namespace NorroZo.App
             // The alignment UiText gives for the current language is set on each combo and on each
             // of its items.
             var dir = UiText.Current.Start;
-            foreach (var combo in new[] { LangCombo, ScaleCombo, ThemeCombo, AccessCombo })
+            foreach (var combo in new[] { LangCombo, ScaleCombo, ThemeCombo, AccessCombo, ModeCombo })
             {
                 combo.HorizontalContentAlignment = dir;
                 foreach (var entry in combo.Items.OfType<ComboBoxItem>())
