@@ -3,11 +3,7 @@
  * work area, and the End button raises EndRequested for the owner to handle.
  */
 using System;
-using System.Net.Http;
 using System.Windows;
-using System.Windows.Controls;
-using NorroZo.Core;
-using Microsoft.Win32;
 
 namespace NorroZo.App
 {

@@ -8,14 +8,11 @@
  * user choice.
  */
 using System;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using System.Net.Http;
 using System.Windows;
 using System.Windows.Controls;
 using NorroZo.Core;
-using Microsoft.Win32;
 
 namespace NorroZo.App
 {

@@ -2,8 +2,6 @@
  * Defines the records exchanged when greeting, joining, accepting or rejecting a session, offering
  * files and setting quality, plus rules that map an access number to its permissions and label.
  */
-using System.Buffers.Binary;
-
 namespace NorroZo.Core;
 
 public sealed record HelloMessage(string Name, string Pub, string Kind = "");

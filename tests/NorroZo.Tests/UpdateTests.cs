@@ -75,7 +75,7 @@ public sealed class UpdateTests : IDisposable
         {
             _feed = $"{{\"version\":\"{version}\",\"url\":\"setup.cmd\"}}";
             var offer = await UpdateCheck.CheckAsync(_root + "feed.json");
-            Assert.Equal(("UpdCurrent", UpdateCheck.Current, (Uri?)null), (offer.Status, offer.Detail, offer.Installer));
+            Assert.Equal(("UpdCurrent", UpdateCheck.Current, null), (offer.Status, offer.Detail, offer.Installer));
         }
     }
 
