@@ -34,7 +34,7 @@ internal static class DeskThemes
         var p = Palette(theme);
         // Groups the two light-background palettes. For them, popup text, hover and field colours
         // come from the palette's own text, border and surface entries.
-        var isDamascus = theme is "Damascus" or "Light";
+        var lightBackground = theme is "Damascus" or "Light";
         Put("BgColor", "BgBrush", p.Bg);
         Put("SurfaceColor", "SurfaceBrush", p.Surface);
         Put("SidebarColor", "SidebarBrush", p.Sidebar);
@@ -43,7 +43,7 @@ internal static class DeskThemes
         Put("TextColor", "TextBrush", p.Text);
         // Outside the Damascus/Light group, popup foreground is fixed to pure white whatever the
         // palette's Text is.
-        Put("PopupFgColor", "PopupFgBrush", isDamascus ? p.Text : Color.FromRgb(255, 255, 255));
+        Put("PopupFgColor", "PopupFgBrush", lightBackground ? p.Text : Colors.White);
         Put("TextSecondaryColor", "TextSecondaryBrush", p.TextSecondary);
         Put("MutedColor", "MutedBrush", p.Muted);
         Put("DangerColor", "DangerBrush", p.Danger);
@@ -60,10 +60,10 @@ internal static class DeskThemes
         Put("OnPrimaryColor", "OnPrimaryBrush", p.OnPrimary);
         // Example: for "Light", the hover colour is Border #E2E8F0 from the default arm, and
         // SidebarHover is ignored.
-        Put("HoverColor", "HoverBrush", isDamascus ? p.Border : p.SidebarHover);
+        Put("HoverColor", "HoverBrush", lightBackground ? p.Border : p.SidebarHover);
         Put("ActiveColor", "ActiveBrush", p.PrimaryLight);
         Put("StageColor", "StageBrush", p.Stage);
-        Put("FieldColor", "FieldBrush", isDamascus ? p.Surface : p.Sidebar);
+        Put("FieldColor", "FieldBrush", lightBackground ? p.Surface : p.Sidebar);
         Put("TextOnDarkColor", "TextOnDarkBrush", p.TextOnDark);
         // GrayDark and Gold draw the success button from the Primary family. The other three
         // themes use Success, SuccessDark and TextOnDark.
@@ -92,7 +92,7 @@ internal static class DeskThemes
     /// </summary>
     private static Swatch Palette(string theme) => theme switch
     {
-        "GrayDark" => Swatch.Make(
+        DefaultId => Swatch.Make(
             "#FFFFFF", "#D6D6D6", "#2E2E2E",
             "#4EC994", "#3DAA7A", "#1A3D32",
             "#E2A53A", "#3D2E14",

@@ -93,12 +93,12 @@ namespace NorroZo.App
             RemoteBox.IsChecked = settings.AllowRemote;
             StartupBox.IsChecked = settings.StartWithWindows;
             _applyingLanguage = true;
-            // Rank 1 selects View only, 3 selects Full control, and anything else selects Help;
+            // View selects View only, Files selects Full control, and anything else selects Help;
             // Save_Click applies the reverse map.
             AccessCombo.SelectedIndex = AccessRank.Normalize(settings.Access) switch
             {
-                1 => 0,
-                3 => 2,
+                AccessRank.View => 0,
+                AccessRank.Files => 2,
                 _ => 1
             };
             // Any code other than en or tr selects the first entry.
@@ -254,9 +254,9 @@ namespace NorroZo.App
             _settings.DisplayName = string.IsNullOrWhiteSpace(NameBox.Text) ? Environment.MachineName : NameBox.Text.Trim();
             _settings.AllowRemote = remote;
             _settings.PermanentPassword = pwd;
-            // Reverse of the LoadFrom map: View only gives 1, Full control gives 3, and Help or no
-            // selection (-1) gives 2.
-            _settings.Access = AccessCombo.SelectedIndex switch { 0 => 1, 2 => 3, _ => 2 };
+            // Reverse of the LoadFrom map: View only gives View, Full control gives Files, and Help
+            // or no selection (-1) gives Control.
+            _settings.Access = AccessCombo.SelectedIndex switch { 0 => AccessRank.View, 2 => AccessRank.Files, _ => AccessRank.Control };
             _settings.StartWithWindows = StartupBox.IsChecked == true;
             _settings.SessionAudio = AudioBox.IsChecked == true;
             _settings.RecordIncoming = RecordInBox.IsChecked == true;
