@@ -54,12 +54,12 @@ namespace NorroZo.App
             RemoteEye.ToolTip = UiText.Get(_remoteShown ? "Hide" : "Show");
             // The alignment UiText gives for the current language is set on each combo and on each
             // of its items.
-            var dir = UiText.Current.Start;
+            var start = UiText.Current.Start;
             foreach (var combo in new[] { LangCombo, ScaleCombo, ThemeCombo, AccessCombo, ModeCombo })
             {
-                combo.HorizontalContentAlignment = dir;
+                combo.HorizontalContentAlignment = start;
                 foreach (var entry in combo.Items.OfType<ComboBoxItem>())
-                    entry.HorizontalContentAlignment = dir;
+                    entry.HorizontalContentAlignment = start;
             }
         }
 

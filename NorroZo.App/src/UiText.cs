@@ -37,7 +37,7 @@ public sealed class UiText : INotifyPropertyChanged
     /// Format, which does not refresh by itself. It is raised once for each real change and never
     /// when Set is called with the language already in effect.
     /// </summary>
-    public event System.EventHandler? LanguageChanged;
+    public event EventHandler? LanguageChanged;
 
     /// <summary>
     /// Current language code. It starts as ar and changes only in Set, which keeps en or tr and
@@ -118,7 +118,7 @@ public sealed class UiText : INotifyPropertyChanged
     /// template for one key must use the same placeholder numbers. A missing key becomes its own
     /// template, which has no placeholders, so args are ignored.
     /// </summary>
-    public static String Format(String key, params Object[] args) => System.String.Format(Get(key), args);
+    public static String Format(String key, params Object[] args) => String.Format(Get(key), args);
 
     /// <summary>
     /// Switches the language and notifies listeners. The steps run in a fixed order: normalize,
